@@ -1,0 +1,55 @@
+using MVPClassLib.Views;
+using System.Data;
+
+namespace ZenroTo.View
+{
+    /// <summary>
+    /// Event fields together with its image details. dtEvents receives the second result set of the
+    /// read.
+    /// </summary>
+    public interface IEventsDetailsView : IView
+    {
+        int EventID
+        {
+            set;
+            get;
+        }
+
+        int ImageID
+        {
+            set;
+            get;
+        }
+        /// <summary>
+        /// Bound on every read, whether or not an image row exists.
+        /// </summary>
+        DataTable dtEvents
+        {
+            set;
+            get;
+        }
+        string EventTitle
+        {
+            set;
+            get;
+        }
+        string Description
+        {
+            set;
+            get;
+        }
+        /// <summary>
+        /// The save always sends true, so this value is ignored when storing.
+        /// </summary>
+        bool Activate
+        {
+            set;
+            get;
+        }
+        string ImageName
+        {
+            set;
+            get;
+        }
+    }
+}
