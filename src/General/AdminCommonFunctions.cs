@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Data;
-using ZenroTo.Master;
 using System.Data.SqlClient;
 using MVPClassLib.General;
 

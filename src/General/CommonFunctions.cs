@@ -40,7 +40,7 @@ namespace ZenroTo.General
                 _Dal.MakeInParams("@EmailID", SqlDbType.VarChar, 0, usrEmailId),
                 _Dal.MakeInParams("@Password", SqlDbType.VarChar, 0, usrPwd)};
 
-            _Dal.RunProc("sp_CheckLogin", dParam, ref dsMain);
+            _Dal.RunProc("sp_CheckLogin", dParam, out dsMain);
             return dsMain.Tables[0];
         }
 
@@ -51,7 +51,7 @@ namespace ZenroTo.General
         public DataTable GetCurrentExhibition()
         {
             DataSet dsMain = new DataSet();
-            _Dal.RunProc("sp_GetCurrentExhibition", ref dsMain);
+            _Dal.RunProc("sp_GetCurrentExhibition", out dsMain);
             return dsMain.Tables[0];
         }
 
@@ -70,7 +70,7 @@ namespace ZenroTo.General
                 _Dal.MakeInParams("@ExhibitionID", SqlDbType.Int, 0, ExhibitionId),
                 _Dal.MakeInParams("@UserID", SqlDbType.Int, 0, UserId)};
 
-            _Dal.RunProc("GetFormDetails", dParam, ref dsMain);
+            _Dal.RunProc("GetFormDetails", dParam, out dsMain);
 
             return dsMain.Tables[0];
         }
@@ -81,7 +81,7 @@ namespace ZenroTo.General
         public DataTable GetFormDetails()
         {
             DataSet dsMain = new DataSet();
-            _Dal.RunProc("GetFormDetails", ref dsMain);
+            _Dal.RunProc("GetFormDetails", out dsMain);
             return dsMain.Tables[0];
         }
 
@@ -98,7 +98,7 @@ namespace ZenroTo.General
             dParam = new IDbDataParameter[]{
                 _Dal.MakeInParams("@FormId", SqlDbType.Int, 0, FormId)};
 
-            _Dal.RunProc("GetFormURL", dParam, ref dsMain);
+            _Dal.RunProc("GetFormURL", dParam, out dsMain);
 
             return dsMain.Tables[0];
         }
@@ -117,7 +117,7 @@ namespace ZenroTo.General
             dParam = new IDbDataParameter[]{
                 _Dal.MakeInParams("@FormId", SqlDbType.Int, 0, intFormId)};
 
-            _Dal.RunProc("sp_GetAdvertisementBannerList", dParam, ref dsMain);
+            _Dal.RunProc("sp_GetAdvertisementBannerList", dParam, out dsMain);
             return dsMain.Tables[0];
 
         }
@@ -135,7 +135,7 @@ namespace ZenroTo.General
             dParam = new IDbDataParameter[]{
                 _Dal.MakeInParams("@FormId", SqlDbType.Int, 0, intFormId)};
 
-            _Dal.RunProc("sp_getLeftPannelTopLink", dParam, ref dsMain);
+            _Dal.RunProc("sp_getLeftPannelTopLink", dParam, out dsMain);
             return dsMain.Tables[0];
         }
 
@@ -152,7 +152,7 @@ namespace ZenroTo.General
             dParam = new IDbDataParameter[]{
                 _Dal.MakeInParams("@FormId", SqlDbType.Int, 0, intFormId)};
 
-            _Dal.RunProc("sp_getLeftPannelLinks", dParam, ref dsMain);
+            _Dal.RunProc("sp_getLeftPannelLinks", dParam, out dsMain);
             return dsMain.Tables[0];
         }
 
@@ -169,7 +169,7 @@ namespace ZenroTo.General
             dParam = new IDbDataParameter[]{
                 _Dal.MakeInParams("@FormId", SqlDbType.Int, 0, intFormId)};
 
-            _Dal.RunProc("sp_getLeftPannelBottomLink", dParam, ref dsMain);
+            _Dal.RunProc("sp_getLeftPannelBottomLink", dParam, out dsMain);
             return dsMain.Tables[0];
         }
 
@@ -177,7 +177,7 @@ namespace ZenroTo.General
         {
             DataSet dsMain = new DataSet();
 
-            _Dal.RunProc("sp_getPresidentMessage", ref dsMain);
+            _Dal.RunProc("sp_getPresidentMessage", out dsMain);
             return dsMain;
         }
 
@@ -188,7 +188,7 @@ namespace ZenroTo.General
         public DataTable getNews()
         {
             DataSet dsMain = new DataSet();
-            _Dal.RunProc("sp_getNews", ref dsMain);
+            _Dal.RunProc("sp_getNews", out dsMain);
             return dsMain.Tables[0];
         }
 
@@ -199,7 +199,7 @@ namespace ZenroTo.General
         public DataTable GetDirectoryCategoriesList()
         {
             DataSet dsMain = new DataSet();
-            _Dal.RunProc("sp_GetDirectoryCategoriesList", ref dsMain);
+            _Dal.RunProc("sp_GetDirectoryCategoriesList", out dsMain);
             return dsMain.Tables[0];
         }
 
@@ -215,7 +215,7 @@ namespace ZenroTo.General
             dParam = new IDbDataParameter[]{
                 _Dal.MakeInParams("@UserId", SqlDbType.Int, 0, userid)};
 
-            _Dal.RunProc("sp_GetHallMail", dParam, ref dsMain);
+            _Dal.RunProc("sp_GetHallMail", dParam, out dsMain);
             return dsMain.Tables[0];
         }
 
@@ -226,7 +226,7 @@ namespace ZenroTo.General
         public DataTable GetSalutation()
         {
             DataSet dsMain = new DataSet();
-            _Dal.RunProc("GetSalutation", ref dsMain);
+            _Dal.RunProc("GetSalutation", out dsMain);
             return dsMain.Tables[0];
         }
 
@@ -291,7 +291,7 @@ namespace ZenroTo.General
         {
             DataSet dsMain = new DataSet();
             IDbDataParameter[] dParam = null;
-            _Dal.RunProc("sp_ContactDetails", dParam, ref dsMain);
+            _Dal.RunProc("sp_ContactDetails", dParam, out dsMain);
             return dsMain;
         }
 
@@ -302,7 +302,7 @@ namespace ZenroTo.General
         public DataTable GetCountryMaster()
         {
             DataSet dsMain = new DataSet();
-            _Dal.RunProc("sp_GetCountries", ref dsMain);
+            _Dal.RunProc("sp_GetCountries", out dsMain);
             return dsMain.Tables[0];
         }
 
@@ -313,7 +313,7 @@ namespace ZenroTo.General
         public DataTable GetStateMaster()
         {
             DataSet dsMain = new DataSet();
-            _Dal.RunProc("sp_GetStateMaster", ref dsMain);
+            _Dal.RunProc("sp_GetStateMaster", out dsMain);
             return dsMain.Tables[0];
         }
 
@@ -344,7 +344,7 @@ namespace ZenroTo.General
                 dParam = new IDbDataParameter[]{
                 _Dal.MakeInParams("@UserID", SqlDbType.Int, 0, CurrentUser.LoggedInUserId)};
 
-                _Dal.RunProc("GetAdminUserRights", dParam, ref dsMain);
+                _Dal.RunProc("GetAdminUserRights", dParam, out dsMain);
                 AlravanCurrentUser.UserId = CurrentUser.LoggedInUserId;
                 AlravanCurrentUser.MenuDataTable = dsMain.Tables[0];
                 AlravanCurrentUser.UserRightsData = dsMain.Tables[1];
@@ -371,7 +371,7 @@ namespace ZenroTo.General
             dParam = new IDbDataParameter[]{
                 _Dal.MakeInParams("@UserId", SqlDbType.Int, 0, UserId)};
 
-            _Dal.RunProc("CheckSpaceExistsForUser", dParam, ref dsMain);
+            _Dal.RunProc("CheckSpaceExistsForUser", dParam, out dsMain);
 
             return dsMain.Tables[0];
         }
@@ -389,7 +389,7 @@ namespace ZenroTo.General
             dParam = new IDbDataParameter[]{
                 _Dal.MakeInParams("@WhoAmIID", SqlDbType.VarChar, 0, WhoAmIID)};
 
-            _Dal.RunProc("GetRegionFromWhoAmIMaster", dParam, ref dsMain);
+            _Dal.RunProc("GetRegionFromWhoAmIMaster", dParam, out dsMain);
 
             return dsMain.Tables[0];
         }
@@ -401,7 +401,7 @@ namespace ZenroTo.General
         public DataTable GetRegions()
         {
             DataSet dsMain = new DataSet();
-            _Dal.RunProc("GetRegions", ref dsMain);
+            _Dal.RunProc("GetRegions", out dsMain);
             return dsMain.Tables[0];
         }
 
@@ -412,7 +412,7 @@ namespace ZenroTo.General
         public DataTable GetProductGroupMaster()
         {
             DataSet dsMain = new DataSet();
-            _Dal.RunProc("sp_GetProductGroupMaster", ref dsMain);
+            _Dal.RunProc("sp_GetProductGroupMaster", out dsMain);
             return dsMain.Tables[0];
         }
 
@@ -423,7 +423,7 @@ namespace ZenroTo.General
         public DataTable GetStallCategoryMaster()
         {
             DataSet dsMain = new DataSet();
-            _Dal.RunProc("GetStallCategoryMaster", ref dsMain);
+            _Dal.RunProc("GetStallCategoryMaster", out dsMain);
             return dsMain.Tables[0];
         }
 
@@ -440,7 +440,7 @@ namespace ZenroTo.General
             dParam = new IDbDataParameter[]{
                 _Dal.MakeInParams("@CategoryID", SqlDbType.NVarChar, 50, CategoryID)};
 
-            _Dal.RunProc("GetSpecialStallDetails", dParam, ref dsMain);
+            _Dal.RunProc("GetSpecialStallDetails", dParam, out dsMain);
 
             return dsMain.Tables[0];
         }
@@ -458,7 +458,7 @@ namespace ZenroTo.General
             dParam = new IDbDataParameter[]{
                 _Dal.MakeInParams("@RegionID", SqlDbType.Int, 0, RegionID)};
 
-            _Dal.RunProc("GetCurrecnyRegionWise", dParam, ref dsMain);
+            _Dal.RunProc("GetCurrecnyRegionWise", dParam, out dsMain);
 
             return dsMain.Tables[0];
         }
@@ -470,7 +470,7 @@ namespace ZenroTo.General
         public DataTable GetAgents()
         {
             DataSet dsMain = new DataSet();
-            _Dal.RunProc("GetAgentMaster", ref dsMain);
+            _Dal.RunProc("GetAgentMaster", out dsMain);
 
             return dsMain.Tables[0];
         }
@@ -488,7 +488,7 @@ namespace ZenroTo.General
             dParam = new IDbDataParameter[]{
                 _Dal.MakeInParams("@RegionId", SqlDbType.Int, 0, RegionId)};
 
-            _Dal.RunProc("GetWhoAmIMasterRegionWise", dParam, ref dsMain);
+            _Dal.RunProc("GetWhoAmIMasterRegionWise", dParam, out dsMain);
 
             return dsMain.Tables[0];
         }
@@ -506,7 +506,7 @@ namespace ZenroTo.General
             dParam = new IDbDataParameter[]{
                 _Dal.MakeInParams("@RegionId", SqlDbType.Int, 0, RegionId)};
 
-            _Dal.RunProc("GetCountriesRegionWise", dParam, ref dsMain);
+            _Dal.RunProc("GetCountriesRegionWise", dParam, out dsMain);
 
             return dsMain.Tables[0];
         }
@@ -524,7 +524,7 @@ namespace ZenroTo.General
             dParam = new IDbDataParameter[]{
                 _Dal.MakeInParams("@UserID", SqlDbType.Int, 0, UserId)};
 
-            _Dal.RunProc("sp_ReadUserMaster", dParam, ref dsMain);
+            _Dal.RunProc("sp_ReadUserMaster", dParam, out dsMain);
             return dsMain.Tables[0];
         }
 
@@ -559,7 +559,7 @@ namespace ZenroTo.General
                 _Dal.MakeInParams("@ExhibitionID", SqlDbType.Int, 0, ExhibitionId),
                 _Dal.MakeInParams("@UserID", SqlDbType.Int, 0, UserId)};
 
-            _Dal.RunProc("sp_GiveInstallMentsDisp", dParam, ref dsMain);
+            _Dal.RunProc("sp_GiveInstallMentsDisp", dParam, out dsMain);
             return dsMain.Tables[0];
         }
 
@@ -579,7 +579,7 @@ namespace ZenroTo.General
                 _Dal.MakeInParams("@UserID", SqlDbType.Int, 0, UserId),
                 _Dal.MakeInParams("@UserName", SqlDbType.VarChar, 0, UserName)};
 
-            _Dal.RunProc("sp_FetchUserName", dParam, ref dsMain);
+            _Dal.RunProc("sp_FetchUserName", dParam, out dsMain);
 
             isPresent = dsMain.Tables[0].Rows.Count > 0 ? true : false;
 
@@ -599,7 +599,7 @@ namespace ZenroTo.General
             dParam = new IDbDataParameter[]{
                 _Dal.MakeInParams("@Uname", SqlDbType.VarChar, 20, Uname)};
 
-            _Dal.RunProc("sp_recoverPassword", dParam, ref dsMain);
+            _Dal.RunProc("sp_recoverPassword", dParam, out dsMain);
             return dsMain.Tables[0];
         }
 
@@ -618,7 +618,7 @@ namespace ZenroTo.General
                 _Dal.MakeInParams("@UserId", SqlDbType.Int, 0, UserId),
                 _Dal.MakeInParams("@ExhibitionId", SqlDbType.Int, 0, ExhibitionId)};
 
-            _Dal.RunProc("sp_CheckSpaceBookingStatusExhibition", dParam, ref dsMain);
+            _Dal.RunProc("sp_CheckSpaceBookingStatusExhibition", dParam, out dsMain);
 
             return dsMain;
         }
@@ -630,7 +630,7 @@ namespace ZenroTo.General
         public DataTable HallMaster()
         {
             DataSet dsMain = new DataSet();
-            _Dal.RunProc("sp_GetHallMaster", ref dsMain);
+            _Dal.RunProc("sp_GetHallMaster", out dsMain);
             return dsMain.Tables[0];
         }
 
@@ -641,7 +641,7 @@ namespace ZenroTo.General
         public DataTable GetAdminCategoryMaster()
         {
             DataSet dsMain = new DataSet();
-            _Dal.RunProc("sp_AdminStallCategoryMaster", ref dsMain);
+            _Dal.RunProc("sp_AdminStallCategoryMaster", out dsMain);
             return dsMain.Tables[0];
         }
 
@@ -660,7 +660,7 @@ namespace ZenroTo.General
                 _Dal.MakeInParams("@ExhibitionId", SqlDbType.Int, 0, ExhibitionId),
                 _Dal.MakeInParams("@FormId", SqlDbType.Int, 0, FormId)};
 
-            _Dal.RunProc("sp_FetchFormStatus", dParam, ref dsMain);
+            _Dal.RunProc("sp_FetchFormStatus", dParam, out dsMain);
             return dsMain;
         }
 
@@ -682,7 +682,7 @@ namespace ZenroTo.General
                 _Dal.MakeInParams("@ChildXML", SqlDbType.Xml, 0, dsForm.GetXml()),
                 _Dal.MakeInParams("@ChildTableName", SqlDbType.VarChar, 0, dsForm.DataSetName + "/" + dsForm.Tables[0].TableName)};
 
-            _Dal.RunProc("sp_SaveFormStatus", dParam, ref dsMain);
+            _Dal.RunProc("sp_SaveFormStatus", dParam, out dsMain);
 
             return dsMain;
         }
@@ -713,7 +713,7 @@ namespace ZenroTo.General
                 _Dal.MakeInParams("@WithEarlyBirdDiscount", SqlDbType.Bit, 0, bolWithInstallment),
                 _Dal.MakeInParams("@InstallmentDate", SqlDbType.DateTime, 0, InstallmentDate)};
 
-                _Dal.RunProc("sp_InsertInstallmentInLedger", dParam, ref dsMain);
+                _Dal.RunProc("sp_InsertInstallmentInLedger", dParam, out dsMain);
 
                 isSaved = true;
             }
@@ -739,7 +739,7 @@ namespace ZenroTo.General
                 _Dal.MakeInParams("@ExhibitionId", SqlDbType.Int, 0, ExhibitionId),
                 _Dal.MakeInParams("@UserId", SqlDbType.Int, 0, UserId)};
 
-            _Dal.RunProc("sp_GetFurnitureMasterandRate", dParam, ref dsMain);
+            _Dal.RunProc("sp_GetFurnitureMasterandRate", dParam, out dsMain);
             return dsMain;
         }
 
@@ -756,7 +756,7 @@ namespace ZenroTo.General
             dParam = new IDbDataParameter[]{
                 _Dal.MakeInParams("@ExhibitionId", SqlDbType.Int, 0, ExhibitionId)};
 
-            _Dal.RunProc("sp_GetExhibitorList ", dParam, ref dsMain);
+            _Dal.RunProc("sp_GetExhibitorList ", dParam, out dsMain);
             return dsMain.Tables[0];
         }
 
@@ -775,7 +775,7 @@ namespace ZenroTo.General
                 _Dal.MakeInParams("@ExhibitionId", SqlDbType.Int, 0, ExhibitionId),
                 _Dal.MakeInParams("@UserId", SqlDbType.Int, 0, UserId)};
 
-            _Dal.RunProc("sp_getAdvertisementDetails", dParam, ref dsMain);
+            _Dal.RunProc("sp_getAdvertisementDetails", dParam, out dsMain);
             return dsMain.Tables[0];
         }
 
@@ -794,7 +794,7 @@ namespace ZenroTo.General
                 _Dal.MakeInParams("@PaymentGatewayTranId", SqlDbType.Decimal, 0, lngTrackId),
                 _Dal.MakeInParams("@UserId", SqlDbType.Int, 0, UserId)};
 
-            _Dal.RunProc("sp_GetSendPaymentRequest", dParam, ref dsMain);
+            _Dal.RunProc("sp_GetSendPaymentRequest", dParam, out dsMain);
 
             return dsMain;
         }
@@ -894,7 +894,7 @@ namespace ZenroTo.General
                 _Dal.MakeInParams("@ExhibitionID", SqlDbType.Int, 0, ExhibitionId),
                 _Dal.MakeInParams("@UserID", SqlDbType.Int, 0, UserId)};
 
-            _Dal.RunProc("sp_GiveDirectoryListingCharges", dParam, ref dsMain);
+            _Dal.RunProc("sp_GiveDirectoryListingCharges", dParam, out dsMain);
             return dsMain.Tables[0];
         }
 
@@ -913,7 +913,7 @@ namespace ZenroTo.General
                 _Dal.MakeInParams("@ExhibitionID", SqlDbType.Int, 0, ExhibitionId),
                 _Dal.MakeInParams("@UserId", SqlDbType.Int, 0, UserId)};
 
-            _Dal.RunProc("sp_GetBidData", dParam, ref dsMain);
+            _Dal.RunProc("sp_GetBidData", dParam, out dsMain);
             return dsMain.Tables[0];
         }
 
@@ -950,7 +950,7 @@ namespace ZenroTo.General
                 _Dal.MakeInParams("@FormId", SqlDbType.Int, 0, FormId),
                 _Dal.MakeInParams("@FormKeyId", SqlDbType.Int, 0, FormKeyId)};
 
-            _Dal.RunProc("sp_CheckPayment", dParam, ref dsMain);
+            _Dal.RunProc("sp_CheckPayment", dParam, out dsMain);
             return dsMain;
         }
 
@@ -961,7 +961,7 @@ namespace ZenroTo.General
         public DataTable GetDirectoryAdvertisementType()
         {
             DataSet dsMain = new DataSet();
-            _Dal.RunProc("sp_GetDirectoryAdvertisementType", null, ref dsMain);
+            _Dal.RunProc("sp_GetDirectoryAdvertisementType", null, out dsMain);
             return dsMain.Tables[0];
         }
 
@@ -979,7 +979,7 @@ namespace ZenroTo.General
             dParam = new IDbDataParameter[]{
                 _Dal.MakeInParams("@FormId", SqlDbType.Int, 0, FormId)};
 
-            _Dal.RunProc("sp_GiveDirectoryAdvertisementType", dParam, ref dsMain);
+            _Dal.RunProc("sp_GiveDirectoryAdvertisementType", dParam, out dsMain);
 
             try
             {
@@ -999,7 +999,7 @@ namespace ZenroTo.General
         public DataSet GetCaltatorGallery()
         {
             DataSet dsMain = new DataSet();
-            _Dal.RunProc("sp_getCaltatorGallery", null, ref dsMain);
+            _Dal.RunProc("sp_getCaltatorGallery", null, out dsMain);
             return dsMain;
         }
 
@@ -1019,7 +1019,7 @@ namespace ZenroTo.General
                 _Dal.MakeInParams("@ExhibitionId", SqlDbType.Int, 0, ExhibitionId),
                 _Dal.MakeInParams("@UserId", SqlDbType.Int, 0, UserId)};
 
-            _Dal.RunProc("sp_GetExhibitorNonExhibitorDetails", dParam, ref dsMain);
+            _Dal.RunProc("sp_GetExhibitorNonExhibitorDetails", dParam, out dsMain);
 
             return dsMain.Tables[0];
         }
@@ -1037,7 +1037,7 @@ namespace ZenroTo.General
             dParam = new IDbDataParameter[]{
                 _Dal.MakeInParams("@ExhibitionId", SqlDbType.Int, 0, ExhibitionId)};
 
-            _Dal.RunProc("sp_getFasciaDetails", dParam, ref dsMain);
+            _Dal.RunProc("sp_getFasciaDetails", dParam, out dsMain);
             return dsMain.Tables[0];
         }
 
@@ -1246,7 +1246,7 @@ namespace ZenroTo.General
             dParam = new IDbDataParameter[]{
                 _Dal.MakeInParams("@UserId", SqlDbType.VarChar, 20, UserId)};
 
-            _Dal.RunProc("sp_CheckCountry", dParam, ref dsMain);
+            _Dal.RunProc("sp_CheckCountry", dParam, out dsMain);
             return dsMain.Tables[0];
         }
 
@@ -1273,7 +1273,7 @@ namespace ZenroTo.General
         public DataSet GetAwards()
         {
             DataSet dsMain = new DataSet();
-            _Dal.RunProc("sp_getAwardGategory", ref dsMain);
+            _Dal.RunProc("sp_getAwardGategory", out dsMain);
             return dsMain;
         }
 
@@ -1290,7 +1290,7 @@ namespace ZenroTo.General
             dParam = new IDbDataParameter[]{
                 _Dal.MakeInParams("@UserId", SqlDbType.VarChar, 20, UserId)};
 
-            _Dal.RunProc("sp_caltatorPaymentConf", dParam, ref dsMain);
+            _Dal.RunProc("sp_caltatorPaymentConf", dParam, out dsMain);
             return dsMain.Tables[0];
         }
 
@@ -1302,7 +1302,7 @@ namespace ZenroTo.General
         public DataTable GetFAQ()
         {
             DataSet dsMain = new DataSet();
-            _Dal.RunProc("sp_WebFaq", ref dsMain);
+            _Dal.RunProc("sp_WebFaq", out dsMain);
             return dsMain.Tables[0];
         }
 
@@ -1313,7 +1313,7 @@ namespace ZenroTo.General
         public DataTable GetArticleMaster()
         {
             DataSet dsMain = new DataSet();
-            _Dal.RunProc("sp_getArticleMaster", ref dsMain);
+            _Dal.RunProc("sp_getArticleMaster", out dsMain);
             return dsMain.Tables[0];
         }
 
@@ -1324,7 +1324,7 @@ namespace ZenroTo.General
         public DataTable GetEventsMaster()
         {
             DataSet dsMain = new DataSet();
-            _Dal.RunProc("sp_getEventMaster", ref dsMain);
+            _Dal.RunProc("sp_getEventMaster", out dsMain);
             return dsMain.Tables[0];
         }
 
@@ -1335,7 +1335,7 @@ namespace ZenroTo.General
         public DataTable GetWebMenuMaster()
         {
             DataSet dsMain = new DataSet();
-            _Dal.RunProc("sp_getWebMenuMaster", ref dsMain);
+            _Dal.RunProc("sp_getWebMenuMaster", out dsMain);
             return dsMain.Tables[0];
 
         }
@@ -1357,7 +1357,7 @@ namespace ZenroTo.General
 
             try
             {
-                _Dal.RunProc("sp_getPageContents", dParam, ref dsMain);
+                _Dal.RunProc("sp_getPageContents", dParam, out dsMain);
             }
             catch (Exception exc)
             {
@@ -1383,7 +1383,7 @@ namespace ZenroTo.General
                 _Dal.MakeInParams("@PageID", SqlDbType.Int, 20, pageId),
                 _Dal.MakeInParams("@ProductID", SqlDbType.Int, 20, productId)};
 
-            _Dal.RunProc("sp_getBanner", dParam, ref dsMain);
+            _Dal.RunProc("sp_getBanner", dParam, out dsMain);
             return dsMain.Tables[0];
         }
 
@@ -1402,7 +1402,7 @@ namespace ZenroTo.General
                 _Dal.MakeInParams("@PageID", SqlDbType.Int, 20, pageId),
                 _Dal.MakeInParams("@ProductID", SqlDbType.Int, 20, productId)};
 
-            _Dal.RunProc("sp_getBanner", dParam, ref dsMain);
+            _Dal.RunProc("sp_getBanner", dParam, out dsMain);
             return dsMain.Tables[0];
         }
 
@@ -1487,7 +1487,7 @@ namespace ZenroTo.General
         public DataTable getInfrastructureTabs()
         {
             DataSet dsMain = new DataSet();
-            _Dal.RunProc("sp_getInfrastructureTabs", ref dsMain);
+            _Dal.RunProc("sp_getInfrastructureTabs", out dsMain);
             return dsMain.Tables[0];
         }
 
@@ -1498,7 +1498,7 @@ namespace ZenroTo.General
         public DataTable GetHomeFastMovers()
         {
             DataSet dsMain = new DataSet();
-            _Dal.RunProc("sp_getHomeFastMovers", ref dsMain);
+            _Dal.RunProc("sp_getHomeFastMovers", out dsMain);
             return dsMain.Tables[0];
         }
 
@@ -1509,7 +1509,7 @@ namespace ZenroTo.General
         public DataTable GetProductHomeParentProducts()
         {
             DataSet dsMain = new DataSet();
-            _Dal.RunProc("sp_getParentProducts", ref dsMain);
+            _Dal.RunProc("sp_getParentProducts", out dsMain);
             return dsMain.Tables[0];
         }
 
@@ -1528,7 +1528,7 @@ namespace ZenroTo.General
                 _Dal.MakeInParams("@CategoryId", SqlDbType.Int, 20, CategoryId)
             };
 
-            _Dal.RunProc("sp_getCategoryWiseProductData", dParam, ref dsMain);
+            _Dal.RunProc("sp_getCategoryWiseProductData", dParam, out dsMain);
             return dsMain;
         }
 
@@ -1546,7 +1546,7 @@ namespace ZenroTo.General
                 _Dal.MakeInParams("@EventID", SqlDbType.Int, 20, EventID)
             };
 
-            _Dal.RunProc("sp_getGallery", dParam, ref dsMain);
+            _Dal.RunProc("sp_getGallery", dParam, out dsMain);
             return dsMain.Tables[0];
         }
 
@@ -1557,7 +1557,7 @@ namespace ZenroTo.General
         public DataTable GetTeamMaster()
         {
             DataSet dsMain = new DataSet();
-            _Dal.RunProc("sp_GetTeamMaster", ref dsMain);
+            _Dal.RunProc("sp_GetTeamMaster", out dsMain);
             return dsMain.Tables[0];
 
         }
@@ -1569,7 +1569,7 @@ namespace ZenroTo.General
         public DataTable GetAdditionalFeature()
         {
             DataSet dsMain = new DataSet();
-            _Dal.RunProc("sp_getproductimage", ref dsMain);
+            _Dal.RunProc("sp_getproductimage", out dsMain);
             return dsMain.Tables[0];
         }
 
@@ -1580,7 +1580,7 @@ namespace ZenroTo.General
         public DataTable FillProduct()
         {
             DataSet dsMain = new DataSet();
-            _Dal.RunProc("sp_FillDropProduct", ref dsMain);
+            _Dal.RunProc("sp_FillDropProduct", out dsMain);
             return dsMain.Tables[0];
 
         }
@@ -1602,7 +1602,7 @@ namespace ZenroTo.General
                 _Dal.MakeOutParams("@TotalRows", SqlDbType.Int, 0)};
 
 
-            _Dal.RunProc("spx_Pager", dParam, ref dsMain);
+            _Dal.RunProc("spx_Pager", dParam, out dsMain);
             return dsMain.Tables[0];
         }
 
@@ -1613,7 +1613,7 @@ namespace ZenroTo.General
         public DataTable GetRandomProducts()
         {
             DataSet dsMain = new DataSet();
-            _Dal.RunProc("sp_GetRandomProducts", ref dsMain);
+            _Dal.RunProc("sp_GetRandomProducts", out dsMain);
             return dsMain.Tables[0];
         }
         #endregion MenuManagementFunction

@@ -32,7 +32,7 @@ namespace ZenroTo.Model
             IAddMemberDetailsView AddMemberDetailsView = (IAddMemberDetailsView)ReadView;
             DataSet dsTeam = new DataSet();
             IDbDataParameter[] fetchRow = { DAL.MakeInParams("@TeamID", SqlDbType.Int, 0, AddMemberDetailsView.TeamID) };
-            this.DAL.RunProc("Sp_GetTeamMemberById", fetchRow, ref dsTeam);
+            this.DAL.RunProc("Sp_GetTeamMemberById", fetchRow, out dsTeam);
 
             if (dsTeam.Tables[0].Rows.Count > 0)
             {

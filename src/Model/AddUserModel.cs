@@ -32,7 +32,7 @@ namespace ZenroTo.Model
             IAddUserView AddUserView = (IAddUserView)ReadView;
             DataSet dsUser = new DataSet();
             IDbDataParameter[] fetchRow = { DAL.MakeInParams("@UserID", SqlDbType.Int, 0, AddUserView.UserID) };
-            this.DAL.RunProc("Sp_GetUserById", fetchRow, ref dsUser);
+            this.DAL.RunProc("Sp_GetUserById", fetchRow, out dsUser);
 
             if (dsUser.Tables[0].Rows.Count > 0)
             {

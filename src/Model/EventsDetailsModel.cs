@@ -42,7 +42,7 @@ namespace ZenroTo.Model
             // The same procedure returns two result sets: table 0 holds the single image row and
             // table 1 the events list.
             IDbDataParameter[] PrmEvents = { _DAL.MakeInParams("@EventId", SqlDbType.Int, 0, EventsView.EventID) };
-            _DAL.RunProc("sp_getEventsandImages", PrmEvents, ref ds);
+            _DAL.RunProc("sp_getEventsandImages", PrmEvents, out ds);
 
             // The events list is bound even when table 0 is empty. A reply with fewer than two
             // tables throws IndexOutOfRangeException.

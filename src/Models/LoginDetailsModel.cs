@@ -74,12 +74,13 @@ namespace ZenroTo.Models
               ILoginDetailsView mWBapt = (SaveEntity as ILoginDetailsView);
               Message msg = new Message();
 
-              IDbDataParameter[] Params = new IDbDataParameter[3];
+              IDbDataParameter[] Params = new IDbDataParameter[4];
               // Save records the session for the user who is already logged in, taking every value
               // from the current-user state rather than from the view.
               Params[0] = DAL.MakeInParams("@LoginID", SqlDbType.Int, 0, AlravanCurrentUser.CurrentLoginDetailsId);
               Params[1] = DAL.MakeInParams("@UserID", SqlDbType.Int, 0, CurrentUser.LoggedInUserId);
               Params[2] = DAL.MakeInParams("@IPAddress", SqlDbType.VarChar, 0, CurrentUser.IpAddress);
+              Params[3] = DAL.MakeOutParams("@CurrentLoginId", SqlDbType.Int, 0);
               try
               {
                   DAL.RunProc("sp_SaveLoginDetails", Params);

@@ -41,7 +41,7 @@ namespace ZenroTo.Modules
             IContentMasterView ContentM = (IContentMasterView)ReadView;
             DataSet ds = new DataSet();
             IDbDataParameter[] PrmContactDetail = { _DAL.MakeInParams("@ContentMasterID", SqlDbType.Int, 0, ContentM.ContentMasterID) };
-            _DAL.RunProc("sp_GetContentMaster", PrmContactDetail, ref ds);
+            _DAL.RunProc("sp_GetContentMaster", PrmContactDetail, out ds);
 
             // Only the first row is read; any further rows the procedure returns are ignored but
             // stay in the returned DataSet.

@@ -42,7 +42,7 @@ namespace ZenroTo.Modules
             IFAQDetails FAQDetailsView = (IFAQDetails)ReadView;
             DataSet ds = new DataSet();
             IDbDataParameter[] FAQDetailsreadparam = { _DAL.MakeInParams("@FAQID", SqlDbType.Int, 0, FAQDetailsView.FAQID) };
-            _DAL.RunProc("Sp_GetFAQById", FAQDetailsreadparam, ref ds);
+            _DAL.RunProc("Sp_GetFAQById", FAQDetailsreadparam, out ds);
 
             // Only the first row is mapped. With none, every field is cleared so that FAQID 0
             // marks a new entry.
