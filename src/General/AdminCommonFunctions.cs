@@ -1403,7 +1403,7 @@ namespace ZenroTo.General
                                                 _Dal.MakeInParams("@ImageID", SqlDbType.Int, 0, ImageID),
                                                 _Dal.MakeInParams("@EventTitle", SqlDbType.VarChar, 0, EventTitle),
                                                 _Dal.MakeInParams("@Description", SqlDbType.VarChar, 0, Description),
-                                                _Dal.MakeInParams("@Activate", SqlDbType.Bit, 0,true),
+                                                _Dal.MakeInParams("@Activate", SqlDbType.Bit, 0,IsActive),
                                                 _Dal.MakeInParams("@ImageName", SqlDbType.VarChar, 150, ImageName)
                                     };
              _Dal.RunProc("sp_saveEventandImage", _Params);

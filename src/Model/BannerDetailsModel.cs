@@ -61,9 +61,9 @@ namespace ZenroTo.Model
                   {
                       // With no banner row, BannerID -1 marks a new banner for the next save, and
                       // the fields are cleared so that earlier values do not carry over.
-                      // BackgroundImage is not reset here.
                       mBannerView.BannerID = -1;
                       mBannerView.BannerImage = "";
+                      mBannerView.BackgroundImage = "";
                       mBannerView.Activate = false;
                       mBannerView.BannerTooltip = "";
                   }

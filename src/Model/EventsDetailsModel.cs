@@ -59,9 +59,10 @@ namespace ZenroTo.Model
             }
             else
             {
-                // With no row, only the title, description and flag are reset; ImageID and
-                // ImageName keep the values from the last read.
-                EventsView.EventTitle = "";
+                // With no row, the fields the image row sets are reset, so the next save adds a
+                // new image.
+                EventsView.ImageID = 0;
+                EventsView.ImageName = "";
                 EventsView.Description = "";
                 EventsView.Activate = false;
             }
@@ -78,13 +79,12 @@ namespace ZenroTo.Model
             IEventsDetailsView EventsView = (IEventsDetailsView)SaveEntity;
 
             Message msg = new Message();
-            // Activate is always sent as true, whatever the view holds.
             IDbDataParameter[] prmSaveEvents ={
               _DAL.MakeInParams("@EventID", SqlDbType.Int,0, EventsView.EventID),
               _DAL.MakeInParams("@ImageID", SqlDbType.Int,0, EventsView.ImageID),
               _DAL.MakeInParams("@EventTitle", SqlDbType.VarChar, 0,(object)EventsView.EventTitle),
               _DAL.MakeInParams("@Description", SqlDbType.VarChar, 0,(object)EventsView.Description),
-              _DAL.MakeInParams("@Activate", SqlDbType.Bit, 0,(object)true),
+              _DAL.MakeInParams("@Activate", SqlDbType.Bit, 0,(object)EventsView.Activate),
               _DAL.MakeInParams("@ImageName", SqlDbType.VarChar, 150,(object)EventsView.ImageName)
                            };
             try

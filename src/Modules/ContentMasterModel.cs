@@ -59,10 +59,11 @@ namespace ZenroTo.Modules
             else
             {
                 // With no matching row the view is reset to zeros and empty text, so the screen
-                // does not keep values from an earlier record. ProductName is left as it was.
+                // does not keep values from an earlier record.
                 ContentM.ContentMasterID = 0;
                 ContentM.PageID = 0;
                 ContentM.ProductID = 0;
+                ContentM.ProductName = "";
                 ContentM.ContentText = "";
                 ContentM.Section = "";
             }

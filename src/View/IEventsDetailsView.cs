@@ -39,7 +39,7 @@ namespace ZenroTo.View
             get;
         }
         /// <summary>
-        /// The save always sends true, so this value is ignored when storing.
+        /// Whether the image is shown; read from the image row and stored by the save.
         /// </summary>
         bool Activate
         {
