@@ -1403,7 +1403,7 @@ namespace ZenroTo.General
                 _Dal.MakeInParams("@ProductID", SqlDbType.Int, 20, productId)};
 
             _Dal.RunProc("sp_getBanner", dParam, out dsMain);
-            return dsMain.Tables[0];
+            return dsMain.Tables[1];
         }
 
         /// <summary>
