@@ -92,25 +92,7 @@ ORDER BY e.DisplayOrder, e.EventID, i.DisplayOrder, i.ImageID//
 
 CREATE OR REPLACE PROCEDURE sp_saveEventandImage(IN EventID INT, IN ImageID INT, IN EventTitle VARCHAR(500),
   IN Description VARCHAR(1000), IN Activate BOOLEAN, IN ImageName VARCHAR(150))
-BEGIN
-  DECLARE NextOrder INT;
-  IF EventID IN (0, -1) THEN
-    SELECT COALESCE(MAX(e.DisplayOrder), 0) + 1 INTO NextOrder FROM EventMaster e;
-    INSERT INTO EventMaster (EventTitle, Activate, DisplayOrder) VALUES (EventTitle, Activate, NextOrder);
-    SET EventID = LAST_INSERT_ID();
-  ELSE
-    UPDATE EventMaster e SET e.EventTitle = EventTitle, e.Activate = Activate WHERE e.EventID = EventID;
-  END IF;
-  IF ImageID IN (0, -1) THEN
-    SELECT COALESCE(MAX(i.DisplayOrder), 0) + 1 INTO NextOrder FROM EventImages i WHERE i.EventID = EventID;
-    INSERT INTO EventImages (EventID, ImageName, Description, Activate, DisplayOrder)
-    VALUES (EventID, ImageName, Description, Activate, NextOrder);
-  ELSE
-    UPDATE EventImages i SET i.EventID = EventID, i.ImageName = ImageName, i.Description = Description,
-      i.Activate = Activate
-    WHERE i.ImageID = ImageID;
-  END IF;
-END//
+CALL sp_saveEventandImageDetails(EventID, ImageID, EventTitle, Description, Activate, ImageName)//
 
 CREATE OR REPLACE PROCEDURE sp_getEventImages(IN EventTitle VARCHAR(500))
 SELECT i.ImageID, i.EventID, e.EventTitle, i.ImageName, i.Description, i.Activate, i.DisplayOrder
