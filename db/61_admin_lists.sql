@@ -11,7 +11,7 @@ CREATE OR REPLACE TABLE ProductFeatureMaster (
 DELIMITER //
 
 -- FAQ and articles. A move swaps DisplayOrder with the neighbour: MoveWhat 1 up (the next smaller
--- DisplayOrder), any other value down (the next larger).
+-- DisplayOrder), 2 down (the next larger).
 CREATE OR REPLACE PROCEDURE sp_GetFAQMaster()
 SELECT f.FAQID, f.FAQQuestion, f.FAQAnswer, f.Activate, f.DisplayOrder
 FROM FAQMaster f
@@ -31,7 +31,7 @@ BEGIN
   DECLARE Cur, OtherID, OtherOrder INT;
   SELECT f.DisplayOrder INTO Cur FROM FAQMaster f WHERE f.FAQID = ID;
   SELECT f.FAQID, f.DisplayOrder INTO OtherID, OtherOrder FROM FAQMaster f
-  WHERE IF(MoveWhat = 1, f.DisplayOrder < Cur, f.DisplayOrder > Cur)
+  WHERE IF(MoveWhat = 1, f.DisplayOrder < Cur, MoveWhat = 2 AND f.DisplayOrder > Cur)
   ORDER BY IF(MoveWhat = 1, -f.DisplayOrder, f.DisplayOrder), f.FAQID LIMIT 1;
   IF OtherID IS NOT NULL THEN
     UPDATE FAQMaster f SET f.DisplayOrder = OtherOrder WHERE f.FAQID = ID;
@@ -56,7 +56,7 @@ BEGIN
   DECLARE Cur, OtherID, OtherOrder INT;
   SELECT a.DisplayOrder INTO Cur FROM ArticleMaster a WHERE a.ArticleID = ID;
   SELECT a.ArticleID, a.DisplayOrder INTO OtherID, OtherOrder FROM ArticleMaster a
-  WHERE IF(MoveWhat = 1, a.DisplayOrder < Cur, a.DisplayOrder > Cur)
+  WHERE IF(MoveWhat = 1, a.DisplayOrder < Cur, MoveWhat = 2 AND a.DisplayOrder > Cur)
   ORDER BY IF(MoveWhat = 1, -a.DisplayOrder, a.DisplayOrder), a.ArticleID LIMIT 1;
   IF OtherID IS NOT NULL THEN
     UPDATE ArticleMaster a SET a.DisplayOrder = OtherOrder WHERE a.ArticleID = ID;
@@ -105,7 +105,7 @@ BEGIN
   DECLARE Cur, Ev, OtherID, OtherOrder INT;
   SELECT i.DisplayOrder, i.EventID INTO Cur, Ev FROM EventImages i WHERE i.ImageID = ID;
   SELECT i.ImageID, i.DisplayOrder INTO OtherID, OtherOrder FROM EventImages i
-  WHERE i.EventID = Ev AND IF(MoveWhat = 1, i.DisplayOrder < Cur, i.DisplayOrder > Cur)
+  WHERE i.EventID = Ev AND IF(MoveWhat = 1, i.DisplayOrder < Cur, MoveWhat = 2 AND i.DisplayOrder > Cur)
   ORDER BY IF(MoveWhat = 1, -i.DisplayOrder, i.DisplayOrder), i.ImageID LIMIT 1;
   IF OtherID IS NOT NULL THEN
     UPDATE EventImages i SET i.DisplayOrder = OtherOrder WHERE i.ImageID = ID;
@@ -211,7 +211,7 @@ BEGIN
   DECLARE Cur, OtherID, OtherOrder INT;
   SELECT p.DisplayOrder INTO Cur FROM ProductMaster p WHERE p.ProductId = ProductID;
   SELECT p.ProductId, p.DisplayOrder INTO OtherID, OtherOrder FROM ProductMaster p
-  WHERE p.ParentId = ParentID AND IF(MoveWhat = 1, p.DisplayOrder < Cur, p.DisplayOrder > Cur)
+  WHERE p.ParentId = ParentID AND IF(MoveWhat = 1, p.DisplayOrder < Cur, MoveWhat = 2 AND p.DisplayOrder > Cur)
   ORDER BY IF(MoveWhat = 1, -p.DisplayOrder, p.DisplayOrder), p.ProductId LIMIT 1;
   IF OtherID IS NOT NULL THEN
     UPDATE ProductMaster p SET p.DisplayOrder = OtherOrder WHERE p.ProductId = ProductID;
