@@ -81,7 +81,13 @@ namespace ZenroTo.General
         public DataTable GetFormDetails()
         {
             DataSet dsMain = new DataSet();
-            _Dal.RunProc("GetFormDetails", out dsMain);
+            IDbDataParameter[] dParam;
+
+            dParam = new IDbDataParameter[]{
+                _Dal.MakeInParams("@ExhibitionID", SqlDbType.Int, 0, 0),
+                _Dal.MakeInParams("@UserID", SqlDbType.Int, 0, 0)};
+
+            _Dal.RunProc("GetFormDetails", dParam, out dsMain);
             return dsMain.Tables[0];
         }
 
