@@ -1,5 +1,4 @@
 -- The exhibition portal, first part: login and session, exhibition and forms, panels and news, lookup lists, contact details.
-ALTER TABLE SpaceBooking ADD COLUMN IF NOT EXISTS HallId INT NOT NULL DEFAULT 0;
 
 CREATE OR REPLACE TABLE FormStatus (
   ExhibitionId INT NOT NULL,
