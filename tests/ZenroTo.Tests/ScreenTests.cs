@@ -3,6 +3,7 @@ using System.Data;
 using System.Linq;
 using MVPClassLib.General;
 using Xunit;
+using ZenroTo.General;
 using ZenroTo.Presenters;
 using ZenroTo.View;
 using ZenroTo.Views;
@@ -199,6 +200,9 @@ namespace ZenroTo.Tests
             Assert.True(Read.ImageID > 0);
             Assert.Equal(("i.jpg", "d", false), (Read.ImageName, Read.Description, Read.Activate));
             Assert.Contains(Read.dtEvents.Rows.Cast<DataRow>(), r => (string)r["EventTitle"] == Title);
+
+            new AdminCommonFunctions(Db.Dal).SaveEventGallery(EventId, 0, Title, "g", false, "g.jpg");
+            Assert.Equal(0, Db.Exec("SELECT Activate FROM EventImages WHERE EventID = @p0 AND ImageName = 'g.jpg'", EventId));
 
             Read.EventID = Db.Exec("INSERT INTO EventMaster (EventTitle) VALUES ('no image')");
             Read.EventTitle = "no image";
