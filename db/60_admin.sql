@@ -125,18 +125,20 @@ WHERE b.WebsitePageMasterID = webPageID AND b.ProductID = CategoryID
 ORDER BY b.DisplayOrder, b.BannerID//
 
 -- MoveWhat 1 swaps the banner's DisplayOrder with the one before it among the banners of the
--- product, 2 with the one after it.
-CREATE OR REPLACE PROCEDURE Sp_ChangeBannerOrder(IN ID INT, IN MoveWhat INT, IN ProductID INT)
+-- product (or of the page, where ProductID is NULL), 2 with the one after it.
+CREATE OR REPLACE PROCEDURE Sp_MoveBanner(IN ID INT, IN MoveWhat INT, IN ProductID INT, IN WebsitePageMasterID INT)
 BEGIN
   DECLARE Mine INT;
   DECLARE OtherId INT;
   DECLARE OtherOrder INT;
   SET Mine = (SELECT b.DisplayOrder FROM BannerMaster b WHERE b.BannerID = ID);
   IF MoveWhat = 1 THEN
-    SET OtherId = (SELECT b.BannerID FROM BannerMaster b WHERE b.ProductID = ProductID AND b.DisplayOrder < Mine
+    SET OtherId = (SELECT b.BannerID FROM BannerMaster b
+                   WHERE IFNULL(b.ProductID = ProductID, b.WebsitePageMasterID = WebsitePageMasterID) AND b.DisplayOrder < Mine
                    ORDER BY b.DisplayOrder DESC, b.BannerID DESC LIMIT 1);
   ELSEIF MoveWhat = 2 THEN
-    SET OtherId = (SELECT b.BannerID FROM BannerMaster b WHERE b.ProductID = ProductID AND b.DisplayOrder > Mine
+    SET OtherId = (SELECT b.BannerID FROM BannerMaster b
+                   WHERE IFNULL(b.ProductID = ProductID, b.WebsitePageMasterID = WebsitePageMasterID) AND b.DisplayOrder > Mine
                    ORDER BY b.DisplayOrder, b.BannerID LIMIT 1);
   END IF;
   IF OtherId IS NOT NULL THEN
@@ -146,28 +148,11 @@ BEGIN
   END IF;
 END//
 
--- The same among the banners of the page.
+CREATE OR REPLACE PROCEDURE Sp_ChangeBannerOrder(IN ID INT, IN MoveWhat INT, IN ProductID INT)
+CALL Sp_MoveBanner(ID, MoveWhat, ProductID, NULL)//
+
 CREATE OR REPLACE PROCEDURE Sp_ChangeBannerOrderwithWebsitePageID(IN ID INT, IN MoveWhat INT, IN WebsitePageMasterID INT)
-BEGIN
-  DECLARE Mine INT;
-  DECLARE OtherId INT;
-  DECLARE OtherOrder INT;
-  SET Mine = (SELECT b.DisplayOrder FROM BannerMaster b WHERE b.BannerID = ID);
-  IF MoveWhat = 1 THEN
-    SET OtherId = (SELECT b.BannerID FROM BannerMaster b
-                   WHERE b.WebsitePageMasterID = WebsitePageMasterID AND b.DisplayOrder < Mine
-                   ORDER BY b.DisplayOrder DESC, b.BannerID DESC LIMIT 1);
-  ELSEIF MoveWhat = 2 THEN
-    SET OtherId = (SELECT b.BannerID FROM BannerMaster b
-                   WHERE b.WebsitePageMasterID = WebsitePageMasterID AND b.DisplayOrder > Mine
-                   ORDER BY b.DisplayOrder, b.BannerID LIMIT 1);
-  END IF;
-  IF OtherId IS NOT NULL THEN
-    SET OtherOrder = (SELECT b.DisplayOrder FROM BannerMaster b WHERE b.BannerID = OtherId);
-    UPDATE BannerMaster b SET b.DisplayOrder = OtherOrder WHERE b.BannerID = ID;
-    UPDATE BannerMaster b SET b.DisplayOrder = Mine WHERE b.BannerID = OtherId;
-  END IF;
-END//
+CALL Sp_MoveBanner(ID, MoveWhat, NULL, WebsitePageMasterID)//
 
 CREATE OR REPLACE PROCEDURE sp_DeleteBanner(IN BannerID INT)
 DELETE b FROM BannerMaster b WHERE b.BannerID = BannerID//
