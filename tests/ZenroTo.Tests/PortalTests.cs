@@ -50,6 +50,7 @@ namespace ZenroTo.Tests
             M = Cf.SaveLoginDetails();
             Assert.Equal(-1, M.messageID);
             Assert.NotEmpty(M.message);
+            CurrentUser.IpAddress = "::1";
         }
 
         [Fact]
