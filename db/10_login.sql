@@ -1,10 +1,10 @@
--- Login screen: reading a user's credentials and recording a login.
+-- Login screen: reading a user's credentials and recording a login. Passwords compare byte for byte.
 DELIMITER //
 
 CREATE OR REPLACE PROCEDURE sp_ReadLoginDetails(IN LoginID VARCHAR(50), IN Password VARCHAR(250), IN RequireAdmin BOOLEAN)
 SELECT u.UserID AS UserId, u.UserName, u.IsAdmin, NOW() AS LoginTime
 FROM UserMaster u
-WHERE u.UserName = LoginID AND u.Password = Password AND (u.IsAdmin OR NOT RequireAdmin)//
+WHERE u.UserName = LoginID AND BINARY u.Password = BINARY Password AND (u.IsAdmin OR NOT RequireAdmin)//
 
 CREATE OR REPLACE PROCEDURE sp_SaveLoginDetails(IN LoginID INT, IN UserID INT, IN IPAddress VARCHAR(50), OUT CurrentLoginId INT)
 BEGIN

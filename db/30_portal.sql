@@ -96,7 +96,7 @@ DELIMITER //
 CREATE OR REPLACE PROCEDURE sp_CheckLogin(IN EmailID VARCHAR(100), IN Password VARCHAR(250))
 SELECT u.UserID AS UserId, u.UserName, u.IsAdmin, u.EmailID, u.FirstName, u.LastName
 FROM UserMaster u
-WHERE u.EmailID = EmailID AND u.Password = Password//
+WHERE u.EmailID = EmailID AND BINARY u.Password = BINARY Password//
 
 CREATE OR REPLACE PROCEDURE GetAdminUserRights(IN UserID INT)
 BEGIN

@@ -101,8 +101,12 @@ CREATE OR REPLACE PROCEDURE CheckSpaceExistsForUser(IN UserId INT)
 SELECT sb.* FROM SpaceBooking sb WHERE sb.UserID = UserId//
 
 CREATE OR REPLACE PROCEDURE sp_ConfirmSpaceBooking(IN ExhibitionID INT, IN UserID INT)
-UPDATE SpaceBooking sb SET sb.Flag = TRUE, sb.ConfirmationDate = NOW()
-WHERE sb.ExhibitionID = ExhibitionID AND sb.UserID = UserID//
+BEGIN
+  UPDATE SpaceBooking sb SET sb.Flag = TRUE, sb.ConfirmationDate = NOW()
+  WHERE sb.ExhibitionID = ExhibitionID AND sb.UserID = UserID;
+  UPDATE UserMaster u JOIN SpaceBooking sb ON sb.UserID = u.UserID AND sb.ExhibitionID = ExhibitionID
+  SET u.SpaceId = sb.SpaceId WHERE u.UserID = UserID;
+END//
 
 CREATE OR REPLACE PROCEDURE sp_GiveInstallMentsDisp(IN ExhibitionID INT, IN UserID INT)
 SELECT i.InstallmentId, i.InstallmentNo, i.Percentage, i.DueDate, l.UniqueTransactionId, l.TransactionDate, l.Amount, l.WithEarlyBirdDiscount

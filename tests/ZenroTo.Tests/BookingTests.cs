@@ -64,6 +64,7 @@ namespace ZenroTo.Tests
             Assert.False((bool)Cf.CheckSpaceBookingStatusExhibition(User, Ex).Tables[0].Rows[0]["Flag"]);
             Cf.ConfirmSpaceBooking(Ex, User);
             Assert.True((bool)Cf.GetUpdatedBidData(Ex, User).Rows[0]["Flag"]);
+            Assert.Equal(Space, Db.Exec("SELECT SpaceId FROM UserMaster WHERE UserID = @p0", User));
 
             DataTable Disp = Cf.GetUserInstallmentDisp(Ex, User);
             Assert.Equal(2, Disp.Rows.Count);

@@ -45,6 +45,9 @@ namespace ZenroTo.Tests
             new LoginDetailsPresenter(Wrong, Db.Dal, true);
             Assert.Equal(-1, Wrong.errorMessage.messageID);
             Assert.Equal("Login Failed", Wrong.errorMessage.message);
+            var WrongCase = new LoginView { UserName = Name, strPassword = "Secret" };
+            new LoginDetailsPresenter(WrongCase, Db.Dal, true);
+            Assert.Equal(-1, WrongCase.errorMessage.messageID);
         }
 
         [Fact]
