@@ -279,7 +279,11 @@ namespace ZenroTo.General
                 }
                 if (ds.Tables[0].Rows[0]["Email"].ToString() != "")
                 {
-                    str = str + "<br>Email: <a class='content' href='mailto:" + ds.Tables[0].Rows[0]["Email"] + "'>" + ds.Tables[0].Rows[0]["Email"] + "</a> , <a class='content' href='mailto:" + ds.Tables[0].Rows[0]["Email1"] + "'>" + ds.Tables[0].Rows[0]["Email1"] + "</a>";
+                    str = str + "<br>Email: <a class='content' href='mailto:" + ds.Tables[0].Rows[0]["Email"] + "'>" + ds.Tables[0].Rows[0]["Email"] + "</a>";
+                    if (ds.Tables[0].Rows[0]["Email1"].ToString() != "")
+                    {
+                        str = str + " , <a class='content' href='mailto:" + ds.Tables[0].Rows[0]["Email1"] + "'>" + ds.Tables[0].Rows[0]["Email1"] + "</a>";
+                    }
                 }
                 if (ds.Tables[0].Rows[0]["Website"].ToString() != "")
                 {
@@ -1065,7 +1069,7 @@ namespace ZenroTo.General
                 _Dal.MakeInParams("@SubExhibitorNo", SqlDbType.Int, 0, SubExhNo),
                 _Dal.MakeInParams("@ExhibitorId", SqlDbType.Int, 0, ExhibitorId),
                 _Dal.MakeInParams("@SpaceId", SqlDbType.Int, 0, SpaceId),
-                _Dal.MakeInParams("@UserName", SqlDbType.VarChar, 0, drSave["CompanyName"].ToString().Substring(0,4)+SpaceId.ToString()+SubExhNo.ToString()),
+                _Dal.MakeInParams("@UserName", SqlDbType.VarChar, 0, drSave["CompanyName"].ToString().Substring(0,Math.Min(4,drSave["CompanyName"].ToString().Length))+SpaceId.ToString()+SubExhNo.ToString()),
                 _Dal.MakeInParams("@EmailID", SqlDbType.VarChar, 0, drSave["CoordinatorEmail"].ToString()),
                 _Dal.MakeInParams("@Password", SqlDbType.VarChar, 0, GenerateRandomPassword(10)),
                 _Dal.MakeInParams("@SalutationId", SqlDbType.Int, 0, drSave["SalutationId"].ToString()),
@@ -1369,6 +1373,7 @@ namespace ZenroTo.General
             {
                 string abc;
                 abc = exc.Message.ToString();
+                throw;
             }
             return dsMain.Tables[0];
 

@@ -154,6 +154,11 @@ namespace ZenroTo.Tests
             Exists = false;
             Cf.CreateSubExhibitor(Exhibitor, Space, 2, Sub, ref Exists);
             Assert.True(Exists);
+
+            // a company name shorter than four letters
+            Sub["CompanyName"] = "Ab";
+            Sub["CoordinatorEmail"] = Db.Unique("e") + "@x";
+            Assert.Equal("Saved", Cf.CreateSubExhibitor(Exhibitor, Space, 3, Sub, ref Exists).message);
         }
     }
 }
