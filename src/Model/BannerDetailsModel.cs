@@ -77,21 +77,21 @@ namespace ZenroTo.Model
           public Message Save(ref IView SaveEntity)
           {
               #region Save
-              IBannerDetailsView mWBapt = (SaveEntity as IBannerDetailsView);
+              IBannerDetailsView mBannerView = (SaveEntity as IBannerDetailsView);
               Message msg = new Message();
 
               IDbDataParameter[] Params = new IDbDataParameter[9];
-              Params[0] = DAL.MakeInParams("@BannerID", SqlDbType.Int, 0, mWBapt.BannerID);
-              Params[1] = DAL.MakeInParams("@BannerToolTip", SqlDbType.VarChar, 0, mWBapt.BannerTooltip);
-              Params[2] = DAL.MakeInParams("@BannerImage", SqlDbType.VarChar, 250, mWBapt.BannerImage);
-              Params[3] = DAL.MakeInParams("@BackgroundImage", SqlDbType.VarChar, 150, mWBapt.BackgroundImage);
+              Params[0] = DAL.MakeInParams("@BannerID", SqlDbType.Int, 0, mBannerView.BannerID);
+              Params[1] = DAL.MakeInParams("@BannerToolTip", SqlDbType.VarChar, 0, mBannerView.BannerTooltip);
+              Params[2] = DAL.MakeInParams("@BannerImage", SqlDbType.VarChar, 250, mBannerView.BannerImage);
+              Params[3] = DAL.MakeInParams("@BackgroundImage", SqlDbType.VarChar, 150, mBannerView.BackgroundImage);
               // The logged-in user id is sent as both creator and editor, and the procedure picks
               // which one applies.
               Params[4] = DAL.MakeInParams("@CreatedBy", SqlDbType.Int, 0, CurrentUser.LoggedInUserId);
               Params[5] = DAL.MakeInParams("@EditedBy", SqlDbType.Int, 0, CurrentUser.LoggedInUserId);
-              Params[6] = DAL.MakeInParams("@IsActivate", SqlDbType.Bit, 0, mWBapt.Activate);
-              Params[7] = DAL.MakeInParams("@WebsitePageMasterID", SqlDbType.Int, 0, mWBapt.WebsitePageMasterId);
-              Params[8] = DAL.MakeInParams("@ProductID", SqlDbType.Int, 0, mWBapt.ProductId);
+              Params[6] = DAL.MakeInParams("@IsActivate", SqlDbType.Bit, 0, mBannerView.Activate);
+              Params[7] = DAL.MakeInParams("@WebsitePageMasterID", SqlDbType.Int, 0, mBannerView.WebsitePageMasterId);
+              Params[8] = DAL.MakeInParams("@ProductID", SqlDbType.Int, 0, mBannerView.ProductId);
               try
               {
                   DAL.RunProc("sp_SaveBannerMaster", Params);

@@ -76,25 +76,25 @@ namespace ZenroTo.Model
           public Message Save(ref IView SaveEntity)
           {
               #region Save
-              IProductDetailsView mWBapt = (SaveEntity as IProductDetailsView);
+              IProductDetailsView mProductView = (SaveEntity as IProductDetailsView);
               Message msg = new Message();
 
               // The order of these 12 parameters has to match the count above; adding one means
               // resizing the array.
               IDbDataParameter[] Params = new IDbDataParameter[12];
-              Params[0] = DAL.MakeInParams("@ProductId", SqlDbType.Int, 0, mWBapt.ProductId);
-              Params[1] = DAL.MakeInParams("@ParentId", SqlDbType.Int, 0, mWBapt.ParentId);
-              Params[2] = DAL.MakeInParams("@Product", SqlDbType.VarChar, 0, mWBapt.Product);
-              Params[3] = DAL.MakeInParams("@HasChild", SqlDbType.Bit, 0, mWBapt.HasChild);
-              Params[4] = DAL.MakeInParams("@ProductCode", SqlDbType.VarChar, 0, mWBapt.ProductCode);
-              Params[5] = DAL.MakeInParams("@HasSizes", SqlDbType.Bit, 0, mWBapt.HasSize);
-              Params[6] = DAL.MakeInParams("@ProductDescription", SqlDbType.VarChar , 0, mWBapt.Description);
-              Params[7] = DAL.MakeInParams("@ProductImage", SqlDbType.VarChar, 0, mWBapt.productMainImage);
-              Params[8] = DAL.MakeInParams("@IsFastMovers", SqlDbType.Bit, 0, mWBapt.IsFastMovers);
-              Params[9] = DAL.MakeInParams("@Uses", SqlDbType.VarChar, 0, mWBapt.Uses);
+              Params[0] = DAL.MakeInParams("@ProductId", SqlDbType.Int, 0, mProductView.ProductId);
+              Params[1] = DAL.MakeInParams("@ParentId", SqlDbType.Int, 0, mProductView.ParentId);
+              Params[2] = DAL.MakeInParams("@Product", SqlDbType.VarChar, 0, mProductView.Product);
+              Params[3] = DAL.MakeInParams("@HasChild", SqlDbType.Bit, 0, mProductView.HasChild);
+              Params[4] = DAL.MakeInParams("@ProductCode", SqlDbType.VarChar, 0, mProductView.ProductCode);
+              Params[5] = DAL.MakeInParams("@HasSizes", SqlDbType.Bit, 0, mProductView.HasSize);
+              Params[6] = DAL.MakeInParams("@ProductDescription", SqlDbType.VarChar , 0, mProductView.Description);
+              Params[7] = DAL.MakeInParams("@ProductImage", SqlDbType.VarChar, 0, mProductView.productMainImage);
+              Params[8] = DAL.MakeInParams("@IsFastMovers", SqlDbType.Bit, 0, mProductView.IsFastMovers);
+              Params[9] = DAL.MakeInParams("@Uses", SqlDbType.VarChar, 0, mProductView.Uses);
               // Features and OptionalFeatures are sent as Text because they can hold long content.
-              Params[10] = DAL.MakeInParams("@Features", SqlDbType.Text, 0, mWBapt.Features);
-              Params[11] = DAL.MakeInParams("@OptionalFeatures", SqlDbType.Text, 0, mWBapt.OptionalFeatures);
+              Params[10] = DAL.MakeInParams("@Features", SqlDbType.Text, 0, mProductView.Features);
+              Params[11] = DAL.MakeInParams("@OptionalFeatures", SqlDbType.Text, 0, mProductView.OptionalFeatures);
               try
               {
                   DAL.RunProc("sp_saveProducts", Params);

@@ -71,7 +71,7 @@ namespace ZenroTo.Models
           public Message Save(ref IView SaveEntity)
           {
               #region Save
-              ILoginDetailsView mWBapt = (SaveEntity as ILoginDetailsView);
+              ILoginDetailsView mLD = (SaveEntity as ILoginDetailsView);
               Message msg = new Message();
 
               IDbDataParameter[] Params = new IDbDataParameter[4];
