@@ -82,10 +82,10 @@ namespace ZenroTo.Model
             IDbDataParameter[] prmSaveEvents ={
               _DAL.MakeInParams("@EventID", SqlDbType.Int,0, EventsView.EventID),
               _DAL.MakeInParams("@ImageID", SqlDbType.Int,0, EventsView.ImageID),
-              _DAL.MakeInParams("@EventTitle", SqlDbType.VarChar, 0,(object)EventsView.EventTitle),
-              _DAL.MakeInParams("@Description", SqlDbType.VarChar, 0,(object)EventsView.Description),
-              _DAL.MakeInParams("@Activate", SqlDbType.Bit, 0,(object)EventsView.Activate),
-              _DAL.MakeInParams("@ImageName", SqlDbType.VarChar, 150,(object)EventsView.ImageName)
+              _DAL.MakeInParams("@EventTitle", SqlDbType.VarChar, 0,EventsView.EventTitle),
+              _DAL.MakeInParams("@Description", SqlDbType.VarChar, 0,EventsView.Description),
+              _DAL.MakeInParams("@Activate", SqlDbType.Bit, 0,EventsView.Activate),
+              _DAL.MakeInParams("@ImageName", SqlDbType.VarChar, 150,EventsView.ImageName)
                            };
             try
             {

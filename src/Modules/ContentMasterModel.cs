@@ -85,9 +85,9 @@ namespace ZenroTo.Modules
             IDbDataParameter[] prmSaveContMaster ={
               _DAL.MakeInParams("@PageID", SqlDbType.Int,0, ContentM.PageID),
               _DAL.MakeInParams("@ProductID", SqlDbType.Int,0, ContentM.ProductID),
-              _DAL.MakeInParams("@ProductName", SqlDbType.VarChar, 0,(object)ContentM.ProductName),
-              _DAL.MakeInParams("@ContentText", SqlDbType.VarChar, 7000,(object)ContentM.ContentText),
-              _DAL.MakeInParams("@Section", SqlDbType.VarChar, 250,(object)ContentM.Section)
+              _DAL.MakeInParams("@ProductName", SqlDbType.VarChar, 0,ContentM.ProductName),
+              _DAL.MakeInParams("@ContentText", SqlDbType.VarChar, 7000,ContentM.ContentText),
+              _DAL.MakeInParams("@Section", SqlDbType.VarChar, 250,ContentM.Section)
               
                            };
             try

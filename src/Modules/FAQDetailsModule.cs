@@ -80,9 +80,9 @@ namespace ZenroTo.Modules
             IDbDataParameter[] FAQDetailsprm =
                 {
               _DAL.MakeInParams("@FAQID", SqlDbType.Int,0, FAQDetailsView.FAQID),
-              _DAL.MakeInParams("@FAQQuestion", SqlDbType.VarChar, 0,(object)FAQDetailsView.FAQQuestion),
-              _DAL.MakeInParams("@FAQAnswer", SqlDbType.VarChar, 0,(object)FAQDetailsView.FAQAnswer),
-              _DAL.MakeInParams("@Activate", SqlDbType.Bit, 0,(object)FAQDetailsView.Activate),
+              _DAL.MakeInParams("@FAQQuestion", SqlDbType.VarChar, 0,FAQDetailsView.FAQQuestion),
+              _DAL.MakeInParams("@FAQAnswer", SqlDbType.VarChar, 0,FAQDetailsView.FAQAnswer),
+              _DAL.MakeInParams("@Activate", SqlDbType.Bit, 0,FAQDetailsView.Activate),
               _DAL.MakeInParams("@UserID", SqlDbType.Int,0, FAQDetailsView.UserId)
             };
             try
