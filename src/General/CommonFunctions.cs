@@ -1369,10 +1369,8 @@ namespace ZenroTo.General
             {
                 _Dal.RunProc("sp_getPageContents", dParam, out dsMain);
             }
-            catch (Exception exc)
+            catch (Exception)
             {
-                string abc;
-                abc = exc.Message.ToString();
                 throw;
             }
             return dsMain.Tables[0];

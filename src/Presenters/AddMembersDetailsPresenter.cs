@@ -39,7 +39,7 @@ namespace ZenroTo.Presenters
         {
             // The model writes the loaded values into the view; the returned DataSet itself is not
             // used here.
-            DataSet ds = ReadValues();
+            ReadValues();
            
         }
 

@@ -47,7 +47,7 @@ namespace ZenroTo.Presenters
        {
            // The DataSet is discarded; the model is expected to push the values onto the view
            // itself.
-           DataSet ds = ReadValues();
+           ReadValues();
        }
        /// <summary>
        /// Function to Save

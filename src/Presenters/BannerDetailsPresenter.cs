@@ -25,7 +25,7 @@ namespace ZenroTo.Presenters
 
         public void FillValues()
         {
-            DataSet Value = ReadValues();
+            ReadValues();
             
         }
         public void Save()

@@ -36,7 +36,7 @@ namespace ZenroTo.Presenters
         public void FillValues()
         {
             // The view gets its values from the model; the returned DataSet is not used.
-            DataSet ds = ReadValues();
+            ReadValues();
         }
 
 

@@ -38,7 +38,7 @@ namespace ZenroTo.Presenters
         public void FillValues()
         {
             // The model fills the view; the DataSet is not kept.
-            DataSet ds = ReadValues();
+            ReadValues();
            
         }
 

@@ -37,7 +37,7 @@ namespace ZenroTo.Presenters
         public void FillValues()
         {
             // Any loading into the view is done by the model; the DataSet is discarded.
-            DataSet ds = ReadValues();
+            ReadValues();
            
         }
 

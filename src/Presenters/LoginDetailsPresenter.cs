@@ -40,7 +40,7 @@ namespace ZenroTo.Presenters
         {
             // The outcome is shown through the view's errorMessage and the CurrentUser fields, not
             // through the DataSet.
-            DataSet ds = ReadValues();
+            ReadValues();
            
         }
 

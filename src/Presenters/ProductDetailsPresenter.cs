@@ -42,7 +42,7 @@ namespace ZenroTo.Presenters
         public void FillValues()
         {
             // The result is unused; the model fills the view properties directly.
-            DataSet ds = ReadValues();            
+            ReadValues();
         }
         /// <summary>
         /// Function to Save
